@@ -87,7 +87,7 @@ static List<string> ValidatePokemonInput(PokemonInput input)
     string[] allowedTypes = { "Fire", "Water", "Grass", "Electric", "Psychic", "Normal", "Flying", "Poison" };
     var errors = new List<string>();
 
-    if (String.IsNullOrEmpty(input.Name) || input.Name.Length < 3)
+    if (String.IsNullOrEmpty(input.Name) || input.Name.Length < 2)
         errors.Add("Name должен быть не короче 2 символов");
     // This check is case-sensitive, while the lookup by type ignores case.
     if (input.Type == null || !allowedTypes.Contains(input.Type))
