@@ -28,7 +28,7 @@ class Program
 
         Console.Write("Введите базовый урон 1-й атаки: ");
         // Damage values are not range-checked, and a negative value adds HP to the opponent.
-        int damage1 = int.Parse(Console.ReadLine());
+        int damage1 = ReadNumber();
 
         Console.Write("Введите название 2-й атаки: ");
         string attack2 = Console.ReadLine();
@@ -37,7 +37,7 @@ class Program
         string effect2 = Console.ReadLine();
 
         Console.Write("Введите базовый урон 2-й атаки: ");
-        int damage2 = int.Parse(Console.ReadLine());
+        int damage2 = ReadNumber();
 
         Console.Write("Введите уязвимость: ");
         string weakness = Console.ReadLine();
@@ -46,7 +46,7 @@ class Program
         string resistance = Console.ReadLine();
 
         Console.Write("Введите текущее HP: ");
-        int yourHp = int.Parse(Console.ReadLine());
+        int yourHp = ReadNumber();
 
         // The opponent's stats are fixed; only the choice of attack type varies.
         string enemyName = "Булбазавр";
@@ -92,9 +92,9 @@ class Program
             do
             {
                 Console.Write("Выберите действие (1 - " + attack1 + ", 2 - " + attack2 + "): ");
-                // int.Parse throws on non-numeric or out-of-range text and on end of input. The
-                // loop only re-asks for numbers other than 1 and 2.
-                choice = int.Parse(Console.ReadLine());
+                // ReadNumber asks again for text that is not a whole number; the loop re-asks for
+                // numbers other than 1 and 2.
+                choice = ReadNumber();
             } while (choice != 1 && choice != 2);
 
             // Шаг 2: Обработка атаки с вводом условий и спецэффектом
@@ -107,7 +107,7 @@ class Program
                 do
                 {
                     Console.Write("[" + attack1 + "] Проверка условия спецэффекта (1 - Сработал, 0 - Нет): ");
-                    input = int.Parse(Console.ReadLine());
+                    input = ReadNumber();
                 } while (input != 0 && input != 1);
 
                 if (input == 0)
@@ -128,7 +128,7 @@ class Program
                 do
                 {
                     Console.Write("[" + attack2 + "] Проверка условия спецэффекта (1 - Критический урон, 0 - Обычный): ");
-                    input = int.Parse(Console.ReadLine());
+                    input = ReadNumber();
                 } while (input != 0 && input != 1);
 
                 if (input == 0)
@@ -166,7 +166,7 @@ class Program
                 do
                 {
                     Console.Write("\nВыберите тип атаки противника (1 - Уязвимость, 2 - Устойчивость, 3 - Обычный): ");
-                    input = int.Parse(Console.ReadLine());
+                    input = ReadNumber();
                 } while (input != 1 && input != 2 && input != 3);
 
                 // Шаг 4: Расчёт входящего урона
@@ -215,8 +215,8 @@ class Program
         Console.WriteLine("\n======================================================================");
         Console.WriteLine("=== ДУЭЛЬ ОКОНЧЕНА ===");
         // Relies on the clamp to 0 before each knockout break. If the entered HP is zero or below,
-        // the loop never runs, and only exactly 0 makes the opponent the winner.
-        if (yourHp == 0)
+        // the loop never runs and the opponent wins.
+        if (yourHp <= 0)
         {
             Console.WriteLine("Победитель: " + enemyName + "!");
         }
@@ -225,5 +225,18 @@ class Program
             Console.WriteLine("Победитель: " + name + "!");
         }
         Console.WriteLine("======================================================================");
+    }
+
+    // Reads a whole number, asking again after any other text; end of input still throws, as int.Parse did.
+    static int ReadNumber()
+    {
+        string line;
+        int value;
+        while (!int.TryParse(line = Console.ReadLine(), out value))
+        {
+            ArgumentNullException.ThrowIfNull(line);
+            Console.Write("Введите целое число: ");
+        }
+        return value;
     }
 }

@@ -50,6 +50,23 @@ public class MainFormTests
 	}
 
 	[Fact]
+	public void Timer_ticks_move_the_stars_only_on_the_forms_thread()
+	{
+		using (var form = new MainForm())
+		{
+			form.Show();
+			Star star = ((Star[])Field(form, "stars"))[0];
+			PointF start = new PointF(star.X, star.Y);
+
+			// While the form's thread is busy no tick may move a star; they wait for the message loop.
+			Thread.Sleep(300);
+			Assert.Equal(start, new PointF(star.X, star.Y));
+			Application.DoEvents();
+			Assert.NotEqual(start, new PointF(star.X, star.Y));
+		}
+	}
+
+	[Fact]
 	public void Animate_moves_a_started_star_from_2_to_under_10_pixels()
 	{
 		var star = new Star();

@@ -47,11 +47,13 @@ public class CardDuelTests
     }
 
     [Fact]
-    public void Out_of_range_attack_choice_is_asked_again()
+    public void Out_of_range_or_non_numeric_answers_are_asked_again()
     {
-        string output = Play(100, 5, 50, 3, 1, 0);
+        string output = Play(100, 5, 50, 3, "x", "", 1, "y", 0);
 
         Assert.Equal(2, Regex.Matches(output, @"Выберите действие \(1 - Гром, 2 - Удар\)").Count);
+        Assert.Equal(3, Regex.Matches(output, "Введите целое число").Count);
+        Assert.Contains("Спецэффект не сработал", output);
         Assert.Contains("Победитель: Пикачу!", output);
     }
 }

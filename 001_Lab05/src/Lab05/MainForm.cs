@@ -32,6 +32,8 @@ namespace Lab05
             // 40 ms per tick gives about 25 updates per second.
             timer.Interval = 40;
             timer.Elapsed += new ElapsedEventHandler(onTimer);
+            // Ticks run on the form's thread, so the stars never change while onPaint draws them.
+            timer.SynchronizingObject = this;
             timer.AutoReset = true;
             timer.Start();
         }
@@ -73,6 +75,10 @@ namespace Lab05
 	        if (disposing && (components != null))
 	        {
 	            components.Dispose();
+	        }
+	        if (disposing && (timer != null))
+	        {
+	            timer.Dispose();
 	        }
 	        base.Dispose(disposing);
 	    }
