@@ -29,16 +29,14 @@ partial class Program
         Console.WriteLine("=== РЕГИСТРАЦИЯ НА ТУРНИР ===");
 
         // Сценарий 1: Вызываем с несколькими аргументами перед params
-        double diff1 = 1.5;
-        RegisterForTournament(diff1, "Бульбазавр", "Чармандер");
+        RegisterForTournament(1.5, "Бульбазавр", "Чармандер");
 
         Console.WriteLine("-----------------------------");
 
         // Сценарий 2: Вызываем с большим количеством аргументов в конце
-        double diff2 = 1.5;
-        // Any number of names can follow the difficulty; the runtime gathers them into the
+        // Any number of names can follow the difficulty; the compiler gathers them into the
         // participants array.
-        RegisterForTournament(diff2, "Сквиртл", "Пикачу", "Псайдак", "Мяут");
+        RegisterForTournament(1.5, "Сквиртл", "Пикачу", "Псайдак", "Мяут");
 
         Console.WriteLine("=============================");
     }
