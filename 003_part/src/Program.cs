@@ -21,15 +21,14 @@ app.MapPost("/pokemons", (PokemonInput input) =>
     // Ids come from the current maximum, not a counter: with ids 1, 2, 3 the next is 4, an empty
     // list gives 1, and deleting 3 first makes the next id 3 again. The lock keeps two creates
     // from taking the same id or adding at once.
-    int nextId;
     Pokemon created;
     lock (pokemons)
     {
-        nextId = pokemons.Count > 0 ? pokemons.Max(p => p.Id) + 1 : 1;
+        int nextId = pokemons.Count > 0 ? pokemons.Max(p => p.Id) + 1 : 1;
         created = new Pokemon(nextId, input.Name, input.Type, input.Level);
         pokemons.Add(created);
     }
-    return Results.Created($"/pokemons/{nextId}", created);
+    return Results.Created($"/pokemons/{created.Id}", created);
 });
 
 app.MapPut("/pokemons/{id}", (int id, PokemonInput input) =>
